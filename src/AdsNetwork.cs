@@ -56,6 +56,8 @@ public class AdsNetwork : MonoBehaviour
 	}
 
 	private void SetupChartboostDelegate(){
+		// A second Start must not add the static handler twice.
+		Chartboost.didCompleteRewardedVideo -= HandleChartboostVideoReward;
 		Chartboost.didCompleteRewardedVideo += HandleChartboostVideoReward;
 	}
 
