@@ -110,6 +110,7 @@ public class AdsNetwork : MonoBehaviour
 	/// Reloading on close keeps a fresh AdMob interstitial ready for the next call.
 	/// </summary>
 	private void HandleAdmobInterstitialOnAdClosed(object sender, System.EventArgs args){
+		admobInterstitial.Destroy ();
 		LoadAdmobInterstitial ();
 	}
 
@@ -132,7 +133,7 @@ public class AdsNetwork : MonoBehaviour
 					}else if (Chartboost.hasInterstitial (CBLocation.HomeScreen)){
 						Chartboost.showInterstitial (CBLocation.HomeScreen);
 					}
-					else if(fb_inst_script.isLoaded)
+					else if(fb_inst_script && fb_inst_script.isLoaded)
 						fb_inst_script.ShowInterstitial_Fb();
 					else if(admobInterstitial.IsLoaded())
 						admobInterstitial.Show();
@@ -143,7 +144,7 @@ public class AdsNetwork : MonoBehaviour
 					else if(Advertisement.IsReady ())
 						Advertisement.Show ();
 					
-					else if(fb_inst_script.isLoaded)
+					else if(fb_inst_script && fb_inst_script.isLoaded)
 						fb_inst_script.ShowInterstitial_Fb();
 					else if(admobInterstitial.IsLoaded())
 						admobInterstitial.Show();
@@ -155,13 +156,13 @@ public class AdsNetwork : MonoBehaviour
 						Advertisement.Show ();
 					else if (Chartboost.hasInterstitial (CBLocation.HomeScreen))
 						Chartboost.showInterstitial (CBLocation.HomeScreen);
-					else if(fb_inst_script.isLoaded)
+					else if(fb_inst_script && fb_inst_script.isLoaded)
 						fb_inst_script.ShowInterstitial_Fb();
 				}
 				else if(priority.Equals("fb")){
 					Debug.Log(priority);
 
-					if(fb_inst_script.isLoaded)
+					if(fb_inst_script && fb_inst_script.isLoaded)
 					{
 						fb_inst_script.ShowInterstitial_Fb();
 						// Only the fb-first path requests a new Facebook interstitial right after

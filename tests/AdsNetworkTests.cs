@@ -10,11 +10,12 @@ using Xunit;
 
 public class AdsNetworkTests
 {
-	private static void start (RuntimePlatform platform)
+	private static void start (RuntimePlatform platform, bool facebook = true)
 	{
 		Application.platform = platform;
 		GameObject ads = new GameObject ("AdsNetwork");
-		ads.AddComponent<FB_InterstitialAdScene> ();
+		if (facebook)
+			ads.AddComponent<FB_InterstitialAdScene> ();
 		ads.AddComponent<AdsNetwork> ();
 		ads.SendMessage ("Start");
 	}
@@ -46,9 +47,12 @@ public class AdsNetworkTests
 	[InlineData ("admob", "AdMob")]
 	[InlineData ("fb", "Audience Network,Audience Network")]
 	[InlineData ("other", "")]
-	public void showNonIncentiveAdFollowsThePriorityThenFallsBack (string priority, string networks)
+	[InlineData ("unity", "Unity Ads,Chartboost,AdMob", false)]
+	[InlineData ("chartboost", "Chartboost,Unity Ads,AdMob", false)]
+	[InlineData ("fb", "Unity Ads,Chartboost,AdMob", false)]
+	public void showNonIncentiveAdFollowsThePriorityThenFallsBack (string priority, string networks, bool facebook = true)
 	{
-		start (RuntimePlatform.Android);
+		start (RuntimePlatform.Android, facebook);
 		Assert.Equal (networks, shown (printed (() => {
 			for (int i = 0; i < networks.Split (',').Length; i++)
 				AdsNetwork.ShowNonIncentiveAd (priority);
