@@ -16,6 +16,6 @@ public class FullScreenPromotion : MonoBehaviour
 		case "TryLater":
 			this.gameObject.SetActive(false);
 			break;
-		};
+		}
 	}
 }
